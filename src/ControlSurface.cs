@@ -55,7 +55,7 @@ public class ControlSurface : PropertiesCache
 			return isYawAxis;
 		}
 	}
-	/// <summary>Degrees; positive is the trailing edge down (or to the left on a yaw surface).</summary>
+	/// <summary>Degrees: the force times the max angle and the efficiency.</summary>
 	public float CurrentDeflectionAngle { get; private set; }
 	private bool IsDisabled { get; set; }
 	private float CurrentDeflectionEfficiency { get; set; } = 1f;

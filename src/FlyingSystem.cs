@@ -840,12 +840,9 @@ public class FlyingSystem : AirplaneSystem
             // target angle is levelled.
             targetAxisAngle = 0.0f;
             axisTurningForce = value;
-			if (StabilizePlaneWhenManualAssistanceDisabled)
-			{
-				// Stabilisation is only requested while the stick is released; any input hands
-				// control straight back to the raw force.
-				shouldStabilizeWhenManualAssistanceIsDisabled = value == 0.0f ? true : false;
-			}
+			// Stabilisation is only requested while the stick is released and stabilising is on; any
+			// input, or stabilising turned off, hands control straight back to the raw force.
+			shouldStabilizeWhenManualAssistanceIsDisabled = StabilizePlaneWhenManualAssistanceDisabled && value == 0.0f;
 		}
 	}
 	private void ResetAutomaticsAltitudeParameters()

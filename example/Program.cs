@@ -25,6 +25,7 @@ public static class Program
     Flight();
     PlayerProgress();
     Shop();
+    Directory.Delete(Application.persistentDataPath, true);
   }
 
   /// <summary>Job 22.</summary>

@@ -178,8 +178,8 @@ public static class Program
     Say("at " + F(flying.AltitudeInFeets) + " ft, full pitch up held 0.5 s: refused, nose down " + F(flying.CurrentPitchValue) + " deg, too high " + flying.IsToBigAltitude);
     Run(3f);
     Say("3 s later at " + F(flying.AltitudeInFeets) + " ft: too high " + flying.IsToBigAltitude);
-    Hold(1f, () => flying.PitchManualInput(0.3f));
-    Say("pitch 0.3 held 1 s: accepted, pitch force " + F(flying.PitchTurningForce) + ", pitch " + F(flying.CurrentPitchValue));
+    Hold(0.2f, () => flying.PitchManualInput(0.3f));
+    Say("pitch 0.3 held 0.2 s: accepted, pitch force " + F(flying.PitchTurningForce) + " (nose up)");
     airplane.transform.localPosition = new Vector3(0f, 3000f, 0f);
     Hold(6f, () => flying.PitchManualInput(0f));
 
@@ -211,16 +211,20 @@ public static class Program
     Console.WriteLine("-- surface failures (System Failure nodes)");
     new uScriptAct_DisableRollControlSurfaces().DisableLeft(airplane);
     new uScriptAct_SetRollControlSurfacesDeflectionEfficiency().SetRightDeflectionEfficiency(airplane, 0.5f);
-    new uScriptAct_DisablePitchControlSurfaces().DisableCenter(airplane);
+    new uScriptAct_DisablePitchControlSurfaces().DisableLeft(airplane);
+    new uScriptAct_SetPitchControlSurfacesDeflectionEfficiency().SetCenterDeflectionEfficiency(airplane, 0.5f);
     new uScriptAct_SetYawControlSurfacesDeflectionEfficiency().SetCenterDeflectionEfficiency(airplane, 0.25f);
     new uScriptAct_SetTailRudderWingTipAngle().In(airplane, 15f);
-    Say("left aileron and elevator jammed, right aileron at 0.5, rudder at 0.25, rudder wing tip " + F(ExampleScene.Part<Wing>(airplane, "Rudder").WingTipAngle) + " deg");
+    Say("left aileron jammed, right aileron at 0.5, left pitch surfaces jammed (none here), elevator at 0.5, rudder at 0.25, rudder wing tip " + F(ExampleScene.Part<Wing>(airplane, "Rudder").WingTipAngle) + " deg");
     Say("flags roll/pitch/yaw disabled " + flying.IsDisabledRollControlSurfaces + "/" + flying.IsDisabledPitchControlSurfaces + "/" + flying.IsDisabledYawControlSurfaces
       + ", efficiency " + flying.IsRollControlSurfacesDeflectionEfficiency + "/" + flying.IsPitchControlSurfacesDeflectionEfficiency + "/" + flying.IsYawControlSurfacesDeflectionEfficiency
       + ", wing tip " + flying.IsYawControlSurfacesWingTipAngle);
     Hold(0.2f, () => { flying.RollManualInput(1f); flying.PitchManualInput(1f); flying.YawManualInput(1f); });
     Say("full roll, pitch and yaw input:");
     Surfaces(airplane);
+    new uScriptAct_DisableYawControlSurfaces().DisableCenter(airplane);
+    Hold(0.2f, () => flying.YawManualInput(-1f));
+    Say("rudder jammed, full opposite yaw input: rudder stays " + F(Deflection(airplane, "Rudder")));
     Hold(3f, () => { flying.RollManualInput(0f); flying.PitchManualInput(0f); flying.YawManualInput(0f); });
 
     Console.WriteLine("-- System Failure nodes");

@@ -12,7 +12,7 @@ namespace UnityEngine
     }
 
     /// <summary>The keys, in time order.</summary>
-    public Keyframe[] keys { get; set; }
+    public Keyframe[] keys { get; private set; }
 
     /// <summary>Number of keys.</summary>
     public int length { get { return this.keys.Length; } }

@@ -12,9 +12,9 @@ namespace UnityEngine
     }
 
     /// <summary>The key's time.</summary>
-    public float time { get; set; }
+    public float time { get; }
 
     /// <summary>The key's value.</summary>
-    public float value { get; set; }
+    public float value { get; }
   }
 }

@@ -48,10 +48,6 @@ namespace UnityEngine
       {
         return this.parent == null ? this.localPosition : this.parent.position + this.parent.rotation * this.localPosition;
       }
-      set
-      {
-        this.localPosition = this.parent == null ? value : this.parent.InverseTransformPoint(value);
-      }
     }
 
     /// <summary>Rotation in the world.</summary>

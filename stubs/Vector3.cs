@@ -53,10 +53,5 @@ namespace UnityEngine
     {
       return new Vector3(a.x * d, a.y * d, a.z * d);
     }
-
-    public override string ToString()
-    {
-      return "(" + this.x.ToString("0.0") + ", " + this.y.ToString("0.0") + ", " + this.z.ToString("0.0") + ")";
-    }
   }
 }

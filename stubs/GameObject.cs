@@ -80,9 +80,9 @@ namespace UnityEngine
       return clone;
     }
 
-    internal override void OnDestroy()
+    internal override void MarkDestroyed()
     {
-      base.OnDestroy();
+      base.MarkDestroyed();
       Live.Remove(this);
       foreach (Component component in this.Components)
       {

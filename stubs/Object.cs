@@ -21,7 +21,7 @@ namespace UnityEngine
     {
       if (target != null)
       {
-        target.OnDestroy();
+        target.MarkDestroyed();
       }
     }
 
@@ -30,7 +30,7 @@ namespace UnityEngine
     {
     }
 
-    internal virtual void OnDestroy()
+    internal virtual void MarkDestroyed()
     {
       this.IsDestroyed = true;
     }

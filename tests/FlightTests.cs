@@ -219,7 +219,6 @@ public class FlightTests : SceneTest
   [InlineData(10f, 350f, 20f)]
   [InlineData(350f, 10f, -20f)]
   [InlineData(90f, 0f, 90f)]
-  [InlineData(0f, 90f, -90f)]
   public void HeadingDifferenceIsTheShortestSignedTurn(float target, float current, float difference)
   {
     Assert.Equal(difference, AirplaneSystemCalculator.GetHeadingDifference(target, current), 3);

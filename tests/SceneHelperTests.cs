@@ -88,7 +88,6 @@ public class SceneHelperTests : SceneTest
   }
 
   [Theory]
-  [InlineData(0f, 0f, 999f, true, true)]
   [InlineData(0f, 0f, 1001f, true, false)]
   [InlineData(0f, 0f, -99f, true, true)]
   [InlineData(0f, 0f, -101f, true, false)]

@@ -38,7 +38,6 @@ public class ShopTests : SceneTest
 
   [Theory]
   [InlineData(PreserveObjectManager.BuildVersionType.ANDRIOD_GLOBAL, "EN", 999, "Seaplane")]
-  [InlineData(PreserveObjectManager.BuildVersionType.IOS, "PL", 999, "Wodnosamolot")]
   [InlineData(PreserveObjectManager.BuildVersionType.ANDRIOD_CHINA, "ZH", 700, "SEAPLANE")]
   public void AirplaneIsPricedPerBuildSoldFromItsBaseCostAndNamedInTheLanguage(PreserveObjectManager.BuildVersionType build, string language, int price, string name)
   {

@@ -71,7 +71,7 @@ public static class Program
   {
     Console.WriteLine("== A tower hidden when far from the camera (2 checks a second), its Visibility Events heard by a graph");
     Camera camera = new GameObject("Camera").AddComponent<Camera>();
-    Camera.current = camera;
+    Camera.main = camera;
     GameObject tower = new GameObject("Tower");
     tower.transform.localPosition = new Vector3(0f, 0f, 500f);
     MeshRenderer renderer = tower.AddComponent<MeshRenderer>();

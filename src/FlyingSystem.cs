@@ -768,7 +768,7 @@ public class FlyingSystem : AirplaneSystem
 			float targetAngleValue = TargetYawAngle * -1f;
 			// The yaw force is only recalculated when it is not already past the target on the
 			// same side of zero.
-			if (CanCalculateYawTurningForce(TargetYawAngle, targetAngleValue))
+			if (CanCalculateYawTurningForce(targetAngleValue, YawTurningForce))
 			{
 				// The current yaw force is used as the "current angle" here, so the curve is
 				// evaluated on the force-to-target gap rather than on an attitude.

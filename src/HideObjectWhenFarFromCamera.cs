@@ -42,7 +42,7 @@ public class HideObjectWhenFarFromCamera : PropertiesCache
   float VisibleDistancePeak { get { return this.visibleDistancePeak; } }
 
   /// <summary>Referencja do aktualnie aktywnej kamery.</summary>
-  Transform CurrentCamera { get { return Camera.current != null ? Camera.current.transform : null; } }
+  Transform CurrentCamera { get { return Camera.main != null ? Camera.main.transform : null; } }
 
   /// <summary>Mesh renderer kontrolowany przez skrypt.</summary>
   private MeshRenderer TargetRenderer { get; set; }

@@ -243,13 +243,17 @@ public class Player : PropertiesCache, ISave
 
     // Podstawowe wartości dla pozostałych pól
     this.SetDefaultData();
+    // No-account progress that SetDefaultData merged is added on top of the loaded values.
+    int noAccountXP = this.TotalXP - PlayerSettings.Instance.StartXP;
+    int noAccountMoney = this.TotalMoney - PlayerSettings.Instance.StartMoney;
+    bool noAccountSetChooseControllOff = this.SetChooseControllOff;
 
     try
     {
       // The read order must match Save exactly, since BinaryReader has no field markers; inserting
       // a field breaks older saves.
-      this.TotalXP = binaryReader.ReadInt32();
-      this.TotalMoney = binaryReader.ReadInt32();
+      this.TotalXP = binaryReader.ReadInt32() + noAccountXP;
+      this.TotalMoney = binaryReader.ReadInt32() + noAccountMoney;
       this.TotalFuel = binaryReader.ReadInt32();
       this.PilotName = binaryReader.ReadString();
       this.CompanyName = binaryReader.ReadString();
@@ -258,7 +262,7 @@ public class Player : PropertiesCache, ISave
       this.LastUsedCameraIndex = binaryReader.ReadInt32();
       // If the stream ends early, the fields read so far keep their loaded values and the rest
       // keep the defaults set above.
-      this.SetChooseControllOff = binaryReader.ReadBoolean();
+      this.SetChooseControllOff = binaryReader.ReadBoolean() || noAccountSetChooseControllOff;
     }
     catch (System.Exception exception)
     {

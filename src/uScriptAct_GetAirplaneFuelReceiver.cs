@@ -16,8 +16,8 @@ public class uScriptAct_GetAirplaneFuelReceiver : uScriptLogic
 	[FriendlyName("In")]
 	public void In([FriendlyName("Airplane Controller")] AirplaneController airplaneController, [FriendlyName("Airplane Fuel Receiver")] out GameObject airplaneFuelReceiver)
 	{
-		// A missing controller yields a null GameObject. Downstream nodes must accept null.
-		if (airplaneController == null)
+		// A missing controller or fuel receiver yields a null GameObject. Downstream nodes must accept null.
+		if (airplaneController == null || airplaneController.CurrentFuelReceiverController == null)
 		{
 			airplaneFuelReceiver = null;
 			return;

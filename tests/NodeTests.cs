@@ -79,5 +79,9 @@ public class NodeTests : SceneTest
     new uScriptAct_GetAirplaneFuelReceiver().In(null, out fuelReceiver);
     Assert.Equal(0f, altitude);
     Assert.Null(fuelReceiver);
+    AirplaneController glider = new GameObject("Glider").AddComponent<AirplaneController>();
+    EngineLoop.Step(FrameTime);
+    new uScriptAct_GetAirplaneFuelReceiver().In(glider, out fuelReceiver);
+    Assert.Null(fuelReceiver);
   }
 }

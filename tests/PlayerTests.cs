@@ -137,6 +137,13 @@ public class PlayerTests : SceneTest
     Assert.Equal(new object[] { 40, 5060, true }, new object[] { first.TotalXP, first.TotalMoney, first.SetChooseControllOff });
     Player next = NewPlayer("");
     Assert.Equal(new object[] { 0, 5000, false }, new object[] { next.TotalXP, next.TotalMoney, next.SetChooseControllOff });
+    next.AddXP(30);
+    next.AddMoney(20);
+    using (BinaryReader reader = new BinaryReader(File.OpenRead(SaveFile("Ann"))))
+    {
+      next.Load(reader);
+    }
+    Assert.Equal(new object[] { "Ann", 70, 5080 }, new object[] { next.PilotName, next.TotalXP, next.TotalMoney });
   }
 
   [Fact]

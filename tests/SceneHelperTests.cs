@@ -78,7 +78,7 @@ public class SceneHelperTests : SceneTest
 
   private static MeshRenderer Tower(Vector3 position, object settings)
   {
-    Camera.current = new GameObject("Camera").AddComponent<Camera>();
+    Camera.main = new GameObject("Camera").AddComponent<Camera>();
     GameObject tower = new GameObject("Tower");
     tower.transform.localPosition = position;
     MeshRenderer renderer = tower.AddComponent<MeshRenderer>();
@@ -101,7 +101,7 @@ public class SceneHelperTests : SceneTest
   public void DistanceIsCheckedAtItsInterval()
   {
     MeshRenderer renderer = Tower(new Vector3(0f, 0f, 500f), new { distanceCheckInterval = 2f });
-    Camera.current.transform.localPosition = new Vector3(0f, 0f, -800f);
+    Camera.main.transform.localPosition = new Vector3(0f, 0f, -800f);
     SceneTest.Run(0.4f);
     Assert.True(renderer.enabled);
     SceneTest.Run(0.2f);

@@ -17,7 +17,7 @@ public abstract class SceneTest : IDisposable
     Application.persistentDataPath = Directory.CreateTempSubdirectory("flight-tests-").FullName;
     Application.isEditor = false;
     Debug.isDebugBuild = false;
-    Camera.current = null;
+    Camera.main = null;
     new GameObject("GameplayActions").AddComponent<GameplayActions>();
   }
 

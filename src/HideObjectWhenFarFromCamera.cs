@@ -80,13 +80,12 @@ public class HideObjectWhenFarFromCamera : PropertiesCache
   /// </summary> 
   private void ControlRendererVisibility()
   {
-    // Despite its name, this flag is true when both the camera and the renderer exist; the check
-    // is skipped when either is missing.
-    bool hasNoReferences = this.CurrentCamera != null && this.TargetRenderer != null;
+    // The check is skipped when the camera or the renderer is missing.
+    bool hasReferences = this.CurrentCamera != null && this.TargetRenderer != null;
 
     // Unscaled time keeps the check running when Time.timeScale is zero, so visibility is still
     // updated while the game is paused.
-    if (Time.unscaledTime < this.NextDistanceCheckTime || !hasNoReferences)
+    if (Time.unscaledTime < this.NextDistanceCheckTime || !hasReferences)
       return;
 
     this.CheckIfRendererShouldBeSwitched();

@@ -195,7 +195,7 @@ public class PreserveObjectManager : PropertiesCache
       string name = prefab.name;
       // Instantiate appends "(Clone)" to the name, so the prefab name is restored, which keeps
       // lookups by name working.
-      GameObject instance = Instantiate(prefab) as GameObject;
+      GameObject instance = Instantiate(prefab);
       instance.name = name;
 
       // Ustaw domyślne wartości dla komponentu transofrmatory child'a
@@ -219,7 +219,7 @@ public class PreserveObjectManager : PropertiesCache
       string name = prefab.name;
       // Global elements have no parent and are not marked DontDestroyOnLoad here, so they survive
       // a scene change only if the prefab handles that itself.
-      GameObject instance = Instantiate(prefab) as GameObject;
+      GameObject instance = Instantiate(prefab);
       instance.name = name;
       // With no parent, local values are world values, so each global element is placed at the
       // world origin.

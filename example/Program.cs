@@ -5,7 +5,7 @@ using UnityEngine;
 using Object = UnityEngine.Object;
 
 /// <summary>The start: plays the host (the engine's scene and frames, uScript's graph calling the
-/// nodes) for the game's scripts, and prints what each job did.</summary>
+/// nodes) for the game's scripts, and prints what each did.</summary>
 public static class Program
 {
   private const float FrameTime = 0.02f;
@@ -28,7 +28,7 @@ public static class Program
     Directory.Delete(Application.persistentDataPath, true);
   }
 
-  /// <summary>Job 22.</summary>
+  /// <summary>PreserveObjectManager spawns the build's elements once.</summary>
   private static void PreservedObjects()
   {
     Console.WriteLine("== Preserved objects (PreserveObjectManager) in an Android global Development Build");
@@ -66,7 +66,7 @@ public static class Program
     Say("the next scene's manager destroyed itself: " + (second == null) + ", spawned " + (SpawnedElement.Awoken.Count - spawned) + "; the first stays: " + (PreserveObjectManager.Instance == manager));
   }
 
-  /// <summary>Jobs 21 and 14.</summary>
+  /// <summary>HideObjectWhenFarFromCamera and the Visibility Events node.</summary>
   private static void HiddenWhenFar()
   {
     Console.WriteLine("== A tower hidden when far from the camera (2 checks a second), its Visibility Events heard by a graph");
@@ -99,7 +99,7 @@ public static class Program
     Object.Destroy(camera.gameObject);
   }
 
-  /// <summary>Jobs 1 to 12.</summary>
+  /// <summary>FlyingSystem's manual flying and autopilots, and the System Failure and Get Gameplay Values nodes.</summary>
   private static void Flight()
   {
     Console.WriteLine("== Flight: an airplane with autopilots at 3000 m, 100 m/s, heading 0");
@@ -278,7 +278,7 @@ public static class Program
     Object.Destroy(airplane.gameObject);
   }
 
-  /// <summary>Jobs 13 and 15 to 18.</summary>
+  /// <summary>The Achievement Add Value node and the player's rewards, level, saves and no-account progress.</summary>
   private static void PlayerProgress()
   {
     Console.WriteLine("== Player progress");
@@ -347,7 +347,7 @@ public static class Program
     Say("add 5: landings " + AchievementManager.Instance.GetAchievementValue(AchievementData.Type.LANDINGS));
   }
 
-  /// <summary>Jobs 19 and 20.</summary>
+  /// <summary>The shop's AirplaneProperties and InternationalAirplaneProperties.</summary>
   private static void Shop()
   {
     Console.WriteLine("== Shop");

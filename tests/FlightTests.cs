@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 1 to 8: FlyingSystem on the example's airplane, which AirplaneController joins.</summary>
+/// <summary>FlyingSystem on the example's airplane, which AirplaneController joins.</summary>
 public class FlightTests : SceneTest
 {
   private readonly List<string> notices = new List<string>();

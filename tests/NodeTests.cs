@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 9 to 12: the System Failure and Get Gameplay Values nodes on the example's airplane.</summary>
+/// <summary>The System Failure and Get Gameplay Values nodes on the example's airplane.</summary>
 public class NodeTests : SceneTest
 {
   [Fact]

@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 13 and 15 to 18: Player with the managers that a scene holds, and the achievement node.</summary>
+/// <summary>Player with the managers that a scene holds, and the achievement node.</summary>
 public class PlayerTests : SceneTest
 {
   private int newLevelNotices;

@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 14, 21 and 22: the visibility events, HideObjectWhenFarFromCamera and PreserveObjectManager.</summary>
+/// <summary>The visibility events, HideObjectWhenFarFromCamera and PreserveObjectManager.</summary>
 public class SceneHelperTests : SceneTest
 {
   private static PreserveObjectManager Manager(bool spawnDebugObjectsInEditor)

@@ -2,7 +2,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 19 and 20: AirplaneProperties and InternationalAirplaneProperties in a scene with the shop's managers.</summary>
+/// <summary>AirplaneProperties and InternationalAirplaneProperties in a scene with the shop's managers.</summary>
 public class ShopTests : SceneTest
 {
   public ShopTests()
